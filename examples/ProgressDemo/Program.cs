@@ -32,7 +32,7 @@ namespace ProgressDemo
         {
             panel.Reset();
             panel.SeTitles("Total files:", "Processed files:", files.Length);
-            panel.SetProgress("Reading files...", files.Length);
+            panel.SetProgress("Processing files...", files.Length);
 
             int done = 0;
             foreach (string file in files)
