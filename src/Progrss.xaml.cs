@@ -76,8 +76,8 @@ namespace ProgressBar
         { 
                 // Example: val 30 and max 120 fill a quarter of the bar.
                 prog.Minimum = 0;
-                prog.Maximum = (double)max;
-                prog.Value = (double)val;             
+                prog.Maximum = max;
+                prog.Value = val;             
         }
 
         public void SetProgressTextSimple(int val, int max,string text)
