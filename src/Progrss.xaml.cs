@@ -108,8 +108,7 @@ namespace ProgressBar
         {
             // The Stop button only raises StopEvent; cancelling the job is left to whoever handles
             // it.
-            RoutedEventArgs newEventArgs = new RoutedEventArgs(Progrss.StopEvent);
-            this.RaiseEvent(newEventArgs);
+            this.RaiseEvent(new RoutedEventArgs(StopEvent));
         }
     }
 }
